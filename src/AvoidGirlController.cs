@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class AvoidGirlController : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    private void OnTriggerEnter(Collider other)
+    {
+        // Both trigger callbacks turn the parent Cat away, so the cat keeps turning while it stays
+        // inside this zone.
+        Cat cat = (Cat) GetComponentInParent(typeof(Cat));
+        cat.redirectCat();
+    }
+
+    private void OnTriggerStay(Collider other)
+    {
+        
+        Cat cat = (Cat) GetComponentInParent(typeof(Cat));
+        cat.redirectCat();
+    }
+}
