@@ -1,0 +1,82 @@
+// The game's scenes, built in code as their scene files would hold them; art and sound are blank
+// placeholders.
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class Scenes
+{
+    public static void Register()
+    {
+        Engine.Scenes["MainMenuScene"] = MainMenuScene;
+        Engine.Scenes["Roundabout"] = RoundaboutScene;
+    }
+
+    static GameObject Make(string name, float x = 0, float y = 0, float z = 0, Transform parent = null)
+    {
+        GameObject o = new GameObject(name);
+        o.transform.position = new Vector3(x, y, z);
+        o.transform.parent = parent;
+        return o;
+    }
+
+    static GameObject Hidden(string name)
+    {
+        GameObject o = Make(name);
+        o.SetActive(false);
+        return o;
+    }
+
+    static GameObject Sound(string name, float seconds)
+    {
+        GameObject o = Make(name);
+        o.AddComponent<AudioSource>().clip = AudioClip.Create(name, (int) (seconds * 44100), 1, 44100, false);
+        return o;
+    }
+
+    static void Body(GameObject o, float radius, bool isTrigger = false)
+    {
+        Collider collider = o.AddComponent<Collider>();
+        collider.radius = radius;
+        collider.isTrigger = isTrigger;
+    }
+
+    static void MainMenuScene()
+    {
+        Make("MenuRoundabout").AddComponent<MenuMerryGoRound>().RotationSpeed = 30;
+        GameObject menu = Make("Menu");
+        MenuScript script = menu.AddComponent<MenuScript>();
+        script.MainMenuPanel = Make("MainMenuPanel");
+        script.StartPanel = Make("StartPanel");
+        menu.AddComponent<QuitGameScript>();
+    }
+
+    static void RoundaboutScene()
+    {
+        GameObject roundabout = Make("Roundabout");
+        MerryGoRoundScript merryGoRound = roundabout.AddComponent<MerryGoRoundScript>();
+        merryGoRound.startRotationSpeed = 360;
+        // Each kid sits where the roundabout faces after a further 90 degrees.
+        float[] x = { 0, 2, 0 }, z = { -2, 0, 2 };
+        GameObject[] bubbles = new GameObject[3];
+        for (int i = 0; i < 3; i++)
+        {
+            bubbles[i] = Make("Kid" + (i + 1) + "Bubble", x[i], 2, z[i], roundabout.transform);
+            bubbles[i].AddComponent<AntiRotateSprite>();
+            bubbles[i].SetActive(false);
+        }
+        GameObject levelManager = Make("LevelManager");
+        merryGoRound.levelManager = levelManager;
+        LevelManagerScript manager = levelManager.AddComponent<LevelManagerScript>();
+        manager.LevelSceneArray = new[] { "CatChase", "Football", "Globe" };
+        manager.roundaboutObject = roundabout;
+        manager.dadSound = Sound("DadSound", 1.5f);
+        manager.questionSound = Sound("QuestionSound", 1.5f);
+        manager.kid1Speech = Sound("Kid1Speech", 1);
+        manager.kid2Speech = Sound("Kid2Speech", 1);
+        manager.kid3Speech = Sound("Kid3Speech", 1);
+        manager.dadBubble = Make("DadBubble", 0, 3, -3);
+        manager.dadBubble.AddComponent<DadBubbleScript>();
+        manager.questionBubble = Hidden("QuestionBubble");
+        manager.kidsSpeechBubbles = bubbles;
+    }
+}
