@@ -9,6 +9,7 @@ public static class Scenes
     {
         Engine.Scenes["MainMenuScene"] = MainMenuScene;
         Engine.Scenes["Roundabout"] = RoundaboutScene;
+        Engine.Scenes["CatChase"] = CatChaseScene;
     }
 
     static GameObject Make(string name, float x = 0, float y = 0, float z = 0, Transform parent = null)
@@ -38,6 +39,11 @@ public static class Scenes
         Collider collider = o.AddComponent<Collider>();
         collider.radius = radius;
         collider.isTrigger = isTrigger;
+    }
+
+    static void Instructions()
+    {
+        Make("Instructions").AddComponent<InstructionCanvasScript>();
     }
 
     static void MainMenuScene()
@@ -78,5 +84,25 @@ public static class Scenes
         manager.dadBubble.AddComponent<DadBubbleScript>();
         manager.questionBubble = Hidden("QuestionBubble");
         manager.kidsSpeechBubbles = bubbles;
+    }
+
+    static void CatChaseScene()
+    {
+        GameObject kid = Make("Kid", -4, 0, -4);
+        CatChaseKid chaser = kid.AddComponent<CatChaseKid>();
+        chaser.kidSpeed = 3;
+        chaser.dialogueCanvas = Hidden("Dialogue");
+        chaser.catCaught = Sound("CatCaught", 1);
+        Body(kid, 0.5f, true);
+        GameObject cat = Make("Cat", 3, 0, 2);
+        cat.AddComponent<Cat>().catSpeed = 2;
+        Body(cat, 0.5f);
+        GameObject avoidZone = Make("AvoidZone", 3, 0, 2, cat.transform);
+        avoidZone.AddComponent<AvoidGirlController>();
+        Body(avoidZone, 1, true);
+        // The yard's walls stand at 5.5: spheres so large that their surface is all but flat.
+        foreach (Vector3 side in new[] { new Vector3(1, 0, 0), new Vector3(-1, 0, 0), Vector3.forward, Vector3.forward * -1 })
+            Body(Make("Wall", side.x * 105.5f, 0, side.z * 105.5f), 100);
+        Instructions();
     }
 }
