@@ -10,6 +10,7 @@ public static class Scenes
         Engine.Scenes["MainMenuScene"] = MainMenuScene;
         Engine.Scenes["Roundabout"] = RoundaboutScene;
         Engine.Scenes["CatChase"] = CatChaseScene;
+        Engine.Scenes["Football"] = FootballScene;
     }
 
     static GameObject Make(string name, float x = 0, float y = 0, float z = 0, Transform parent = null)
@@ -34,11 +35,12 @@ public static class Scenes
         return o;
     }
 
-    static void Body(GameObject o, float radius, bool isTrigger = false)
+    static GameObject Body(GameObject o, float radius, bool isTrigger = false)
     {
         Collider collider = o.AddComponent<Collider>();
         collider.radius = radius;
         collider.isTrigger = isTrigger;
+        return o;
     }
 
     static void Instructions()
@@ -103,6 +105,36 @@ public static class Scenes
         // The yard's walls stand at 5.5: spheres so large that their surface is all but flat.
         foreach (Vector3 side in new[] { new Vector3(1, 0, 0), new Vector3(-1, 0, 0), Vector3.forward, Vector3.forward * -1 })
             Body(Make("Wall", side.x * 105.5f, 0, side.z * 105.5f), 100);
+        Instructions();
+    }
+
+    // The ball's spot is at the origin and the goal line at z 10.
+    static void FootballScene()
+    {
+        GameObject ball = Body(Make("Ball", 0, 0.5f, 0), 0.5f);
+        ball.AddComponent<Rigidbody>().isKinematic = true;
+        GameObject arrow = Make("Arrow", 0, 0.5f, 0);
+        FootballArrowController aim = arrow.AddComponent<FootballArrowController>();
+        aim.ball = ball;
+        aim.arrowTip = Make("ArrowTip", 0, 0.5f, 1, arrow.transform);
+        aim.footballKickSound = Sound("KickSound", 0.5f);
+        aim.speed = 20;
+        aim.maxDegrees = 0.2f;
+        aim.shootingForce = 2000;
+        FootballController football = ball.AddComponent<FootballController>();
+        football.arrow = arrow;
+        football.goalCounter = Make("GoalCounter");
+        football.goalCounter.AddComponent<Text>();
+        football.dialogueCanvas = Hidden("Dialogue");
+        football.rejectForce = 1000;
+        GameObject goalkeeper = Body(Make("Goalkeeper", 0, 0.5f, 10), 0.75f);
+        goalkeeper.tag = "RejectZone";
+        GoalKeeperController keeper = goalkeeper.AddComponent<GoalKeeperController>();
+        keeper.speed = 1.5f;
+        keeper.maxMovement = 2;
+        Body(Make("GoalZone", 0, 0.5f, 14), 3, true);
+        foreach (float x in new[] { -7f, 7f })
+            Body(Make("FailZone", x, 0.5f, 10), 3).tag = "FailZoneTag";
         Instructions();
     }
 }
