@@ -11,6 +11,7 @@ public static class Scenes
         Engine.Scenes["Roundabout"] = RoundaboutScene;
         Engine.Scenes["CatChase"] = CatChaseScene;
         Engine.Scenes["Football"] = FootballScene;
+        Engine.Scenes["Globe"] = GlobeScene;
     }
 
     static GameObject Make(string name, float x = 0, float y = 0, float z = 0, Transform parent = null)
@@ -135,6 +136,31 @@ public static class Scenes
         Body(Make("GoalZone", 0, 0.5f, 14), 3, true);
         foreach (float x in new[] { -7f, 7f })
             Body(Make("FailZone", x, 0.5f, 10), 3).tag = "FailZoneTag";
+        Instructions();
+    }
+
+    // The globe has a radius of 1; the tilted arm points at its front, where the pin goes in.
+    static void GlobeScene()
+    {
+        GlobeRetryTimer timer = Make("Timer").AddComponent<GlobeRetryTimer>();
+        timer.secondsToGo = 2;
+        GameObject globe = Make("Globe");
+        Globe spinner = globe.AddComponent<Globe>();
+        spinner.timer = timer;
+        spinner.rotationSpeed = 3;
+        spinner.globeSound = Sound("GlobeSound", 2);
+        GameObject target = Body(Make("Target", 1, 0, 0, globe.transform), 0.2f, true);
+        PinCollisionDetector detector = target.AddComponent<PinCollisionDetector>();
+        detector.timer = timer;
+        detector.dialogueCanvas = Hidden("Dialogue");
+        GameObject globePin = Body(Make("GlobePin", 0, 0, -1), 0.2f);
+        globePin.AddComponent<GlobePin>().timer = timer;
+        globePin.AddComponent<MeshRenderer>().enabled = false;
+        GameObject arm = Make("Arm", 0, 1.9f, -1.7f);
+        arm.AddComponent<Arm>().timer = timer;
+        GameObject handPin = Make("HandPin", 0, 1.9f, -0.7f, arm.transform);
+        handPin.AddComponent<HandPin>().timer = timer;
+        handPin.AddComponent<MeshRenderer>();
         Instructions();
     }
 }
