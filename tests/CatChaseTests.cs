@@ -26,10 +26,11 @@ public class CatChaseTests : SceneTest
     }
 
     [Fact]
-    public void KidStopsAtTheEdgeOfTheYard()
+    public void KidStopsAtTheEdgeOfTheYardAndTheInstructionsHideAfterAWhile()
     {
         Load("CatChase");
-        RunUntil("never", 100, KeyCode.LeftArrow, KeyCode.DownArrow);
+        Assert.False(RunUntil("Instructions hidden", 85, KeyCode.LeftArrow, KeyCode.DownArrow));
+        Assert.True(RunUntil("Instructions hidden", 5, KeyCode.LeftArrow, KeyCode.DownArrow));
         Assert.Equal(new Vector3(-5, 0, -5), Find("Kid").position);
     }
 }
