@@ -14,12 +14,12 @@ public class CatChaseTests : SceneTest
         }
         AssertInOrder("Dialogue shown", "CatCaught plays");
         Vector3 caught = Find("Cat").position;
-        RunUntil("never", 10);
+        Run(10);
         Assert.Equal(caught, Find("Cat").position);
 
         // R lets the caught cat walk again.
         Engine.Frame(KeyCode.R);
-        RunUntil("never", 10);
+        Run(10);
         Assert.NotEqual(caught, Find("Cat").position);
 
         Assert.True(RunUntil("scene Roundabout", 1, KeyCode.Space));

@@ -29,7 +29,7 @@ public class FootballTests : SceneTest
     public void WideKickPutsTheBallBackOnTheSpotReadyToKickAgain()
     {
         KickWhen((aim, keeper) => aim > 0.19f);
-        RunUntil("never", 30);
+        Run(30);
         Assert.Equal(spot, Find("Ball").position);
         Assert.True(RunUntil("KickSound plays", 1, KeyCode.Space));
         Assert.DoesNotContain("Dialogue shown", Log);
@@ -39,10 +39,10 @@ public class FootballTests : SceneTest
     public void KickIntoTheGoalkeeperBouncesBackAndFallsBackOnTheSpot()
     {
         KickWhen((aim, keeper) => Math.Abs(aim) < 0.01f && Math.Abs(keeper) < 0.6f);
-        RunUntil("never", 20);
+        Run(20);
         Vector3 velocity = Find("Ball").GetComponent<Rigidbody>().velocity;
         Assert.True(velocity.z < 0 && velocity.y > 0);
-        RunUntil("never", 400);
+        Run(400);
         Assert.Equal(spot, Find("Ball").position);
     }
 }

@@ -18,7 +18,7 @@ public class GlobeTests : SceneTest
     public void SpaceElsewherePutsThePinInTheGlobeUntilTheCountdownEnds()
     {
         Load("Globe");
-        RunUntil("never", 5);
+        Run(5);
         Engine.Frame(KeyCode.Space);
         AssertInOrder("GlobePin visible", "HandPin invisible");
         float stopped = Find("Globe").rotation.eulerAngles.y;
@@ -27,7 +27,7 @@ public class GlobeTests : SceneTest
 
         Assert.True(RunUntil("HandPin visible", 10));
         AssertInOrder("GlobeSound plays", "GlobePin visible", "GlobeSound plays", "GlobePin invisible");
-        RunUntil("never", 5);
+        Run(5);
         Assert.NotEqual(stopped, Find("Globe").rotation.eulerAngles.y);
         Assert.DoesNotContain("Dialogue shown", Log);
     }

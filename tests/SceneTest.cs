@@ -25,6 +25,12 @@ public abstract class SceneTest
         Engine.Load(scene);
     }
 
+    protected void Run(int frames, params KeyCode[] held)
+    {
+        for (int i = 0; i < frames; i++)
+            Engine.Frame(held);
+    }
+
     // Runs frames holding the keys until the text is printed, and tells whether it was.
     protected bool RunUntil(string text, int frames = 1000, params KeyCode[] held)
     {

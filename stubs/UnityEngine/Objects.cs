@@ -70,8 +70,11 @@ namespace UnityEngine
         public Component GetComponentInParent(Type type)
         {
             for (Transform t = transform; t != null; t = t.parent)
-                if (t.GetComponent(type) != null)
-                    return t.GetComponent(type);
+            {
+                Component found = t.GetComponent(type);
+                if (found != null)
+                    return found;
+            }
             return null;
         }
 
