@@ -14,6 +14,6 @@ public class AntiRotateSprite : MonoBehaviour
     {
         // Resets to the identity rotation every frame, so the sprite stays level whatever its
         // parent does.
-        transform.rotation = new Quaternion (0f, 0f, 0f, 1f);   
+        transform.rotation = Quaternion.identity;   
     }
 }

@@ -10,7 +10,7 @@ public class Arm : MonoBehaviour
     {
         // The arm lies flat while the globe is spinning and is tilted at any other time.
         if(timer.hasFinished() && timer.isActive())
-            transform.rotation = new Quaternion(0f, 0f, 0f, 1f);
+            transform.rotation = Quaternion.identity;
         else
         {
             transform.rotation = new Quaternion(0.6981317f, 0f, 0f, 1f);

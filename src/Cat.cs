@@ -51,7 +51,7 @@ public class Cat : MonoBehaviour
     /// </summary>
     public void redirectCat()
     {
-        transform.RotateAround(transform.position, new Vector3(0, 1, 0),
+        transform.RotateAround(transform.position, Vector3.up,
             (float) Random.Range(45, 180));
     }
 

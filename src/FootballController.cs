@@ -86,7 +86,7 @@ public class FootballController : MonoBehaviour
         if (tag == "RejectZone")
         {
             Rigidbody rb = GetComponent<Rigidbody>();
-            rb.velocity = new Vector3(0f, 0f, 0f);
+            rb.velocity = Vector3.zero;
             // The int overload of Random.Range returns only -1 or 0, so the bounce is straight
             // back or off to the left, always upward and toward the shooter.
             rb.AddForce(rejectForce * new Vector3(Random.Range(-1, 1), 1f, -1f));

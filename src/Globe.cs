@@ -15,7 +15,7 @@ public class Globe : MonoBehaviour
         {
             // Turns by rotationSpeed each frame, not per second, so the spin rate depends on the
             // frame rate.
-            transform.RotateAround(transform.localPosition,  new Vector3(0, 1, 0), rotationSpeed);
+            transform.RotateAround(transform.localPosition,  Vector3.up, rotationSpeed);
             if (globeSound.GetComponent<AudioSource>().isPlaying == false)
             {
                 globeSound.GetComponent<AudioSource>().Play();

@@ -47,7 +47,7 @@ public class LevelManagerScript : MonoBehaviour
         RoundaboutEntryNumber = PlayerPrefs.GetInt("RoundaboutEntryNumber");
         // Turns the roundabout 90 degrees per finished level, so each visit starts facing a
         // different kid.
-        roundaboutObject.transform.RotateAround(roundaboutObject.transform.position, new Vector3(0, 1, 0), 90 * RoundaboutEntryNumber);
+        roundaboutObject.transform.RotateAround(roundaboutObject.transform.position, Vector3.up, 90 * RoundaboutEntryNumber);
         
         if (RoundaboutEntryNumber == 0)
         {

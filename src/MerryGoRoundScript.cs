@@ -26,7 +26,7 @@ public class MerryGoRoundScript : MonoBehaviour
       if(currentRotatingSpeed > 0)
       {
           // Pivots around the world origin, not around the object's own position.
-          transform.RotateAround(new Vector3(0,0,0), new Vector3(0,1f,0) , 1f * currentRotatingSpeed * Time.deltaTime);
+          transform.RotateAround(Vector3.zero, Vector3.up , 1f * currentRotatingSpeed * Time.deltaTime);
 
           if (decreaseSpeed)
           {
