@@ -18,14 +18,12 @@ public class AvoidGirlController : MonoBehaviour
     {
         // Both trigger callbacks turn the parent Cat away, so the cat keeps turning while it stays
         // inside this zone.
-        Cat cat = (Cat) GetComponentInParent(typeof(Cat));
-        cat.redirectCat();
+        GetComponentInParent<Cat>().redirectCat();
     }
 
     private void OnTriggerStay(Collider other)
     {
         
-        Cat cat = (Cat) GetComponentInParent(typeof(Cat));
-        cat.redirectCat();
+        GetComponentInParent<Cat>().redirectCat();
     }
 }

@@ -52,7 +52,7 @@ public class Cat : MonoBehaviour
     public void redirectCat()
     {
         transform.RotateAround(transform.position, Vector3.up,
-            (float) Random.Range(45, 180));
+            Random.Range(45, 180));
     }
 
     public void StopMoving()

@@ -60,8 +60,7 @@ public class FootballController : MonoBehaviour
     {
             GetComponent<Rigidbody>().isKinematic = true;
             transform.position = initialPosition;
-            FootballArrowController arrowScript = (FootballArrowController) arrow.GetComponent(typeof(FootballArrowController));
-            arrowScript.canShoot = true;
+            arrow.GetComponent<FootballArrowController>().canShoot = true;
     }
     
     private void OnCollisionEnter(Collision collision)

@@ -1,5 +1,4 @@
 // A plain stand-in for the Unity engine, not Unity: game objects, their components and transforms.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -44,8 +43,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
-        public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
-
         // Calls the method of that name on each enabled script of this object, private ones included.
         public void SendMessage(string methodName, object value = null)
         {
@@ -65,17 +62,15 @@ namespace UnityEngine
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
 
-        public Component GetComponent(Type type) => gameObject.GetComponent(type);
-
-        public Component GetComponentInParent(Type type)
+        public T GetComponentInParent<T>()
         {
             for (Transform t = transform; t != null; t = t.parent)
             {
-                Component found = t.GetComponent(type);
+                T found = t.GetComponent<T>();
                 if (found != null)
                     return found;
             }
-            return null;
+            return default;
         }
 
         public T[] GetComponentsInChildren<T>() =>
